@@ -97,12 +97,18 @@ public class EngineScriptTests : SceneTest
 		Assert.InRange(LitFrames(light, 50), 0, 40);
 	}
 
-	[Fact]
-	public void InventoryButtonFlashesUntilStopped()
+	static Animator InventoryButton()
 	{
 		Animator animator = Add<Animator>("Button");
 		animator.gameObject.AddComponent<InventoryButtonHelper>();
 		Engine.RunFrame(0.02f);
+		return animator;
+	}
+
+	[Fact]
+	public void InventoryButtonFlashesUntilStopped()
+	{
+		Animator animator = InventoryButton();
 		animator.gameObject.SendMessage("FlashCraftingButton");
 		Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("FlashCraftingButton"));
 		Assert.True(animator.GetBool("startFlashing"));
@@ -113,9 +119,7 @@ public class EngineScriptTests : SceneTest
 	[Fact]
 	public void OpenerFlashIsReplayedStopsAfterTwentySecondsAndSkipsStateOn()
 	{
-		Animator animator = Add<Animator>("Opener");
-		animator.gameObject.AddComponent<InventoryButtonHelper>();
-		Engine.RunFrame(0.02f);
+		Animator animator = InventoryButton();
 		animator.gameObject.SendMessage("FlashOpenerButton");
 		animator.Play("Idle");
 		Seconds(19.9f);
