@@ -28,7 +28,6 @@ namespace AC
 
 	public class ActionParameter
 	{
-		public string label;
 		public string value;
 
 		public void SetValue(int intValue)
