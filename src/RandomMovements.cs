@@ -44,7 +44,7 @@ public class RandomMovements : MonoBehaviour {
 		timeSinceLastBlink += timeSinceLastFramSecs;
 
 		//How long to leave the head unchanged
-		if ((headMoveWaitIntervalSecs - timeSinceLastHeadMove) < 0 || headMoveWaitIntervalSecs > minTimeToLeaveHeadTurned) { 
+		if ((headMoveWaitIntervalSecs - timeSinceLastHeadMove) < 0 || timeSinceLastHeadMove > minTimeToLeaveHeadTurned) { 
 			headAnim.SetBool("headturnright", false);
 			headAnim.SetBool("headturnleft", false);
 
@@ -56,14 +56,19 @@ public class RandomMovements : MonoBehaviour {
 			int moveToInverse = rnd.Next(1, 3);
 
 			// Turning the head the same was as last time : turn it the other way right away
-			if (firstTime) { 
+			if (firstTime || moveToInverse == 1) { 
 				if (lastMoveLeft == false) { 
 
 					headAnim.SetBool("headturnleft", true);
 					headAnim.SetBool("headturnright", false);
 
 					lastMoveLeft = true;
-				} 
+				} else {
+					headAnim.SetBool("headturnright", true);
+					headAnim.SetBool("headturnleft", false);
+
+					lastMoveLeft = false;
+				}
 
 				timeSinceLastHeadMove = 0;				
 				firstTime = false;

@@ -53,7 +53,7 @@ public class RandomMovementsManagerv2 : MonoBehaviour {
             timeSinceLastHeadMove += dt;
 
             // this turns the head back to default, after N secs (./minTimeToLeaveHeadTurned), 1/4 chances
-            if (((headMoveWaitIntervalSecs - timeSinceLastHeadMove < 0) || headMoveWaitIntervalSecs > minTimeToLeaveHeadTurned))
+            if (((headMoveWaitIntervalSecs - timeSinceLastHeadMove < 0) || timeSinceLastHeadMove > minTimeToLeaveHeadTurned))
             {
                 int num = rnd.Next(1, 5); // Generates a random number between 1 and 4
                 if (num == 1)

@@ -180,14 +180,20 @@ public class EngineScriptTests : SceneTest
 	}
 
 	[Fact]
-	public void HeadTurnsLeftOnTheFirstStepAndIsResetOnTheNext()
+	public void HeadTurnsLeftStaysTurnedAWhileThenTurnsRightAfterTheInterval()
 	{
 		RandomMovements movements = Add<RandomMovements>("Character");
 		movements.head = new GameObject("Head");
+		movements.headMoveWaitIntervalSecs = 2;
 		Animator head = movements.head.AddComponent<Animator>();
 		Engine.RunFrame(0.02f);
 		Assert.True(head.GetBool("headturnleft"));
-		Engine.RunFrame(0.02f);
+		Seconds(0.9f);
+		Assert.True(head.GetBool("headturnleft"));
+		Seconds(0.2f);
+		Assert.False(head.GetBool("headturnleft"));
+		Seconds(1.5f);
+		Assert.True(head.GetBool("headturnright"));
 		Assert.False(head.GetBool("headturnleft"));
 	}
 
@@ -202,7 +208,7 @@ public class EngineScriptTests : SceneTest
 		movements.headMoveWaitIntervalSecs = 2;
 		movements.blinkWaitIntervalSecs = 1;
 		int blinked = 0, blinkCleared = 0, turned = 0, idle = 0;
-		for (int frame = 1; frame <= 150; frame++)
+		for (int frame = 1; frame <= 200; frame++)
 		{
 			Engine.RunFrame(0.02f);
 			bool blink = eyeLids.GetBool("blink");
@@ -215,7 +221,7 @@ public class EngineScriptTests : SceneTest
 		Assert.InRange(blinked, 51, 100);
 		Assert.Equal(blinked + 2, blinkCleared);
 		Assert.Equal(101, turned);
-		Assert.InRange(idle, turned + 1, 150);
+		Assert.InRange(idle, turned + 50, 200);
 		Assert.True(head.GetBool("headidle"));
 	}
 
