@@ -3,9 +3,9 @@ using UnityEngine;
 public class CraftingMenu : MonoBehaviour 
 {
 	/// <summary>
-	/// Recalculates the recipe whenever Unity constructs this component, before Awake.
+	/// Recalculates the recipe when this component starts, once every Awake has set up the inventory.
 	/// </summary>
-	public CraftingMenu ()
+	void Start ()
 	{		
 		AC.KickStarter.runtimeInventory.CalculateRecipe (true);
 	}

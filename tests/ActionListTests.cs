@@ -132,10 +132,11 @@ public class ActionListTests : SceneTest
 	}
 
 	[Fact]
-	public void CraftingMenuCalculatesTheRecipeWhenMade()
+	public void CraftingMenuCalculatesTheRecipeWhenStarted()
 	{
-		Inventory(herb, water);
 		Add<CraftingMenu>("Menu");
+		Inventory(herb, water);
+		Engine.RunFrame(0.02f);
 		Assert.Equal(1, Printed("CalculateRecipe: makes item 3"));
 	}
 
