@@ -12,7 +12,7 @@ public class CursorHelper : MonoBehaviour {
 		DontDestroyOnLoad (this);
 	}
 	
-	void FixedUpdate () 
+	void Update () 
 	{
 		bool tap = Input.GetMouseButton(0);
 		if (tap)

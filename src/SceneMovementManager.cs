@@ -159,7 +159,7 @@ public class SceneMovementManager : MonoBehaviour, UiManager
                     // the walk to finish.
                     SetSceneIndex(newSceneIndex);
                 }
-                else if (entrySceneName != null)
+                else if (!string.IsNullOrEmpty(entrySceneName))
                 {
                     KickStarter.sceneChanger.ChangeScene(entrySceneName, -1, true);
                 }
@@ -184,7 +184,7 @@ public class SceneMovementManager : MonoBehaviour, UiManager
 
                     SetSceneIndex(newSceneIndex);
                 }
-                else if (exitSceneName != null)
+                else if (!string.IsNullOrEmpty(exitSceneName))
                 {
                     KickStarter.sceneChanger.ChangeScene(exitSceneName, -1, true);
                 }
@@ -202,7 +202,7 @@ public class SceneMovementManager : MonoBehaviour, UiManager
             runToPointAsset.parameters[1].SetValue(points[currentSceneIndex].GetComponent<ConstantID>().constantID);
             AdvGame.RunActionListAsset(runToPointAsset);
         }
-        else if (entrySceneName != null)
+        else if (!string.IsNullOrEmpty(entrySceneName))
         {
             KickStarter.sceneChanger.ChangeScene(entrySceneName, -1, true);
         }
@@ -216,7 +216,7 @@ public class SceneMovementManager : MonoBehaviour, UiManager
             runToPointAsset.parameters[1].SetValue(points[currentSceneIndex].GetComponent<ConstantID>().constantID);
             AdvGame.RunActionListAsset(runToPointAsset);
         }
-        else if (exitSceneName != null)
+        else if (!string.IsNullOrEmpty(exitSceneName))
         {
             KickStarter.sceneChanger.ChangeScene(exitSceneName, -1, true);
         }
