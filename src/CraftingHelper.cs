@@ -1,6 +1,5 @@
 using AC;
 using UnityEngine;
-using Recipe = AC.Recipe;
 
 public class CraftingHelper : MonoBehaviour
 {

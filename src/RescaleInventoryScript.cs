@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Container = AC.Container;
 
 /// <summary>
 /// Holds two target resolutions and a match value for a CanvasScaler.

@@ -1,7 +1,6 @@
 using AC;
 using UnityEngine;
 using UnityEngine.UI;
-using Object = System.Object;
 
 /// <summary>
 /// Walks trackableObject between the Marker points using the arrow buttons. The current index into
@@ -29,7 +28,7 @@ public class SceneMovementManager : MonoBehaviour, UiManager
     private ActionListAsset moveToPointAsset;
     private ActionListAsset runToPointAsset;
     
-    private object syncLock = new Object();
+    private object syncLock = new object();
     private bool moving;
     private float timeSinceLastMove;
     

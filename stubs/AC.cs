@@ -187,8 +187,4 @@ namespace AC
 	public class NPC : MonoBehaviour
 	{
 	}
-
-	public class Container : MonoBehaviour
-	{
-	}
 }
