@@ -24,14 +24,12 @@ public class CraftingHelper : MonoBehaviour
 	{
 		// A null result means no recipe matches, so only the failure sound plays and nothing is
 		// crafted.
-		Recipe calculateRecipe = KickStarter.runtimeInventory.CalculateRecipe(false);
-		if (calculateRecipe == null)
+		if (KickStarter.runtimeInventory.CalculateRecipe(false) == null)
 		{
 			audioSource.PlayOneShot(failedClip);
 			return;
 		}
 		audioSource.PlayOneShot(successClip);
 		AC.PlayerMenus.CreateRecipe();
-		return;
 	}
 }

@@ -14,8 +14,7 @@ public class CursorHelper : MonoBehaviour {
 	
 	void Update () 
 	{
-		bool tap = Input.GetMouseButton(0);
-		if (tap)
+		if (Input.GetMouseButton(0))
 		{
 			// The cursor moves and the animation plays only on the press edge. Holding the button
 			// does nothing more until it is released.

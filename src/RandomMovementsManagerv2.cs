@@ -43,14 +43,13 @@ public class RandomMovementsManagerv2 : MonoBehaviour {
 
 	void FixedUpdate () 
 	{
-		// Inside FixedUpdate, Time.deltaTime returns the fixed timestep.
-		float dt = Time.deltaTime;
 		System.Random rnd = new System.Random();
 
         // head module
         if (moveHead)
         {
-            timeSinceLastHeadMove += dt;
+            // Inside FixedUpdate, Time.deltaTime returns the fixed timestep.
+            timeSinceLastHeadMove += Time.deltaTime;
 
             // this turns the head back to default, after N secs (./minTimeToLeaveHeadTurned), 1/4 chances
             if (((headMoveWaitIntervalSecs - timeSinceLastHeadMove < 0) || timeSinceLastHeadMove > minTimeToLeaveHeadTurned))

@@ -34,8 +34,7 @@ public class TimerControlScript : MonoBehaviour {
 			if (timeElapsed <= maxTimeSecs)
 			{
 				// The slider falls from 1 to 0. With maxTimeSecs 3 and 1.5 s elapsed it shows 0.5.
-				var value = 1 - (timeElapsed % maxTimeSecs) / maxTimeSecs;
-				sliderComponent.value = value;
+				sliderComponent.value = 1 - (timeElapsed % maxTimeSecs) / maxTimeSecs;
 			}
 			else
 			{
