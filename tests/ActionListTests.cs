@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 3 to 9: the scripts that drive action lists, crafting and scenes.
+// The scripts that drive action lists, crafting and scenes.
 public class ActionListTests : SceneTest
 {
 	[Fact]

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 10 to 25: the scripts that use the engine alone.
+// The scripts that use the engine alone.
 public class EngineScriptTests : SceneTest
 {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 and 2: the walk between the markers, and the HUD turned on and off.
+// The walk between the markers, and the HUD turned on and off.
 public class SceneMovementTests : SceneTest
 {
 	const int sceneIndexVariable = 4;
